@@ -1154,7 +1154,7 @@ public class Menu : MonoBehaviour
 						
 						if(turn.opponent.damaged > 1000)
 						{
-							turn.player.necromessage.Replace("Necromancer", "Lich");
+							turn.player.message1 = turn.player.necromessage.Replace("Necromancer", "Lich");
 							turn.supporter = turn.necromancer4;
 							turn.necromancerAnim4.enabled = true;
 						}
