@@ -102,7 +102,8 @@ public static class Program
 		foreach (var selector in selectors)
 		{
 			// The selector is drawn just to the left of its entry, a few pixels below the entry's top.
-			int entry = rows.FindIndex(r => selector.rect.y - r.rect.y >= 0 && selector.rect.y - r.rect.y < 20);
+			int entry = rows.FindIndex(r => selector.rect.y - r.rect.y >= 0 && selector.rect.y - r.rect.y < 20
+				&& r.rect.x - selector.rect.x > 0 && r.rect.x - selector.rect.x <= 40);
 			if (entry >= 0)
 				rows[entry] = (rows[entry].rect, "> " + rows[entry].text);
 			else
