@@ -10,8 +10,8 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float step = 0.02f;
-		public static int frameCount { get; private set; }
+		private const float step = 0.02f;
+		internal static int frameCount { get; private set; }
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -60,7 +60,7 @@ namespace UnityEngine
 		/// <summary>Runs frames for the given stretch of game time, or until the game quits.</summary>
 		public static void Run(float seconds)
 		{
-			for (int i = 0; i < Mathf.RoundToInt(seconds / step) && !Application.quitting; i++)
+			for (int i = 0; i < Math.Round(seconds / step) && !Application.quitting; i++)
 				RunFrame();
 		}
 
@@ -75,11 +75,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>As in the engine, a script's exception is logged and the frame goes on.</summary>
-		private static bool Run(Func<bool> step)
+		private static bool Run(Func<bool> work)
 		{
 			try
 			{
-				return step();
+				return work();
 			}
 			catch (Exception e)
 			{

@@ -58,7 +58,6 @@ namespace UnityEngine
 		public static int Clamp(int value, int min, int max) => System.Math.Clamp(value, min, max);
 		public static int Abs(int value) => System.Math.Abs(value);
 		public static float Sin(float f) => (float)System.Math.Sin(f);
-		public static int RoundToInt(float f) => (int)System.Math.Round(f);
 	}
 
 	/// <summary>Seedable, so a run or a test can repeat its rolls.</summary>

@@ -108,9 +108,10 @@ namespace UnityEngine
 		/// <summary>Runs the routine up to its first yield now; Engine resumes it each later frame.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
+			var coroutine = new Coroutine { owner = this, routine = routine, frame = Engine.frameCount };
 			if (routine.MoveNext())
-				Engine.coroutines.Add(new Coroutine { owner = this, routine = routine, frame = Engine.frameCount });
-			return null;
+				Engine.coroutines.Add(coroutine);
+			return coroutine;
 		}
 	}
 
