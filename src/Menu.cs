@@ -1421,14 +1421,14 @@ public class Menu : MonoBehaviour
 					{
 						if(GUI.Button(tweetRect, buttonB))
 						{
-							// The shared text lower-cases the first letter of message and turns
-							// spaces into plus signs for the query string.
-							Application.OpenURL("https://twitter.com/intent/tweet?text=" + lastName.Replace(" ", "+").ToUpper() + "+the+Social+Justice+" + lastSelection.ToString() + "+" + char.ToLower(message[0]) + message.Replace(" ", "+").Substring(1) + "+%23SocialJusticeWarriors&url=http%3A%2F%2Frenravex.example%2FSJW&related=renravex");
+							// The shared text lower-cases the first letter of message, and the name
+							// and message are URL-encoded (spaces become plus signs) for the query string.
+							Application.OpenURL("https://twitter.com/intent/tweet?text=" + System.Net.WebUtility.UrlEncode(lastName.ToUpper()) + "+the+Social+Justice+" + lastSelection.ToString() + "+" + System.Net.WebUtility.UrlEncode(char.ToLower(message[0]) + message.Substring(1)) + "+%23SocialJusticeWarriors&url=http%3A%2F%2Frenravex.example%2FSJW&related=renravex");
 						}
 					}
 					else if(GUI.Button(tweetRect, buttonA))
 					{
-						Application.OpenURL("https://twitter.com/intent/tweet?text=" + lastName.Replace(" ", "+").ToUpper() + "+the+Social+Justice+" + lastSelection.ToString() + "+" + char.ToLower(message[0]) + message.Replace(" ", "+").Substring(1) + "+%23SocialJusticeWarriors&url=http%3A%2F%2Frenravex.example%2FSJW&related=renravex");
+						Application.OpenURL("https://twitter.com/intent/tweet?text=" + System.Net.WebUtility.UrlEncode(lastName.ToUpper()) + "+the+Social+Justice+" + lastSelection.ToString() + "+" + System.Net.WebUtility.UrlEncode(char.ToLower(message[0]) + message.Substring(1)) + "+%23SocialJusticeWarriors&url=http%3A%2F%2Frenravex.example%2FSJW&related=renravex");
 					}
 					
 					GUI.Label(new Rect(Screen.width * 0.32f, Screen.height * 0.74f, Screen.width * 0.75f, 25), lastName.ToUpper(), centerStyle);				

@@ -1904,12 +1904,12 @@ public class Opponent : MonoBehaviour
 				// A crit adds 20% on top of damage already applied. Only the extra part is
 				// subtracted again. Example: 10 damage becomes 12 shown, and 2 more is taken off
 				// sanity.
-				sanityDamage *= 1.2f;
-				repDamage *= 1.2f;
 				sanity -= (int)(sanityDamage * 0.2f);
 				reputation -= (int)(repDamage * 0.2f);
 				
 				damaged += sanityDamage * 0.2f + repDamage * 0.2f;
+				sanityDamage *= 1.2f;
+				repDamage *= 1.2f;
 			}
 			else if(thisAttack.onHitList.Count >= 1)
 				message1 = thisAttack.onHitList[UnityEngine.Random.Range(0, thisAttack.onHitList.Count)];

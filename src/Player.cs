@@ -668,13 +668,13 @@ public bool causticLife;
 		sanityBoost = classAttacks[playerAttacks[selectorNum]].sanityCost;
 		repBoost = classAttacks[playerAttacks[selectorNum]].repCost;
 		// Costs are capped below the current stat so a move never drops sanity to zero by itself.
-		// Example: sanity 10 with a cost of 20 is charged 9, leaving 1. When sanity is 0 the cap
+		// Example: sanity 10 with a cost of 10 or 20 is charged 9, leaving 1. When sanity is 0 the cap
 		// is -1, which adds 1 instead of subtracting.
-		if (sanityBoost > sanity)
+		if (sanityBoost >= sanity)
 		{
 			sanityBoost = sanity-1;
 		}
-		if (repBoost > reputation)
+		if (repBoost >= reputation)
 		{
 			repBoost = reputation-1;
 		}

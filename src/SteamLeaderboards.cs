@@ -184,7 +184,7 @@ public class SteamLeaderboards : MonoBehaviour {		// For updating the Steam lead
 		{
 			if (m_LeaderboardHandles[i] == (SteamLeaderboard_t)0)
 			{
-				hSteamAPICall = SteamUserStats.FindOrCreateLeaderboard(k_LeaderboardNames[i], ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending, ELeaderboardDisplayType.k_ELeaderboardDisplayTypeTimeSeconds);
+				hSteamAPICall = SteamUserStats.FindOrCreateLeaderboard(k_LeaderboardNames[i], ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending, ELeaderboardDisplayType.k_ELeaderboardDisplayTypeNumeric);
 				break;
 			}
 		}

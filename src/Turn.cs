@@ -604,15 +604,14 @@ public class Turn : MonoBehaviour {
 						swoop = false;
 						player.playerState = Player.PlayerState.Receiving;
 						// Victory messages are read from PlayerPrefs keys message10 to message19.
-						// bardtotal ends up as the index before the first empty slot, and
-						// Random.Range then picks below it, so the last filled slot is never
-						// chosen. If message10 itself is empty, bardtotal is -1 and Range(0, -1)
-						// returns 0.
+						// bardtotal ends up as the count of filled slots before the first empty
+						// one, and Random.Range picks below it, so any filled slot can be chosen.
+						// If message10 itself is empty, bardtotal is 0 and Range(0, 0) returns 0.
 						if (PlayerPrefs.HasKey("message10") && Random.value < 0.8f){
-							bardtotal = 9;
+							bardtotal = 10;
 							for (int x = 0; x < 10; x++){
 								if (PlayerPrefs.GetString("message1" + x.ToString()).Equals(string.Empty)){
-									bardtotal = x-1;
+									bardtotal = x;
 									break;
 								}
 							}

@@ -215,6 +215,10 @@ public class PlayerRuleTests : GameTest
 		player.DoAttack();
 		Assert.Equal(2f, player.repBoost);
 		Assert.Equal(1, player.reputation);
+
+		player.reputation = 4;
+		player.DoAttack();
+		Assert.Equal(1, player.reputation);
 	}
 
 	[Fact]

@@ -110,7 +110,7 @@ namespace Steamworks
 
 	public enum ELeaderboardSortMethod { k_ELeaderboardSortMethodAscending, k_ELeaderboardSortMethodDescending }
 
-	public enum ELeaderboardDisplayType { k_ELeaderboardDisplayTypeTimeSeconds }
+	public enum ELeaderboardDisplayType { k_ELeaderboardDisplayTypeNumeric }
 
 	public enum ELeaderboardUploadScoreMethod { k_ELeaderboardUploadScoreMethodKeepBest }
 }
