@@ -26,9 +26,12 @@ namespace UnityEngine
 			groups.Clear();
 		}
 
+		/// <summary>Where the innermost open group starts on screen.</summary>
+		private static Vector2 Offset => groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+
 		private static Rect Record(string kind, Rect position, string text)
 		{
-			var offset = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
+			var offset = Offset;
 			var rect = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
 			drawn.Add(new Drawn { kind = kind, rect = rect, text = text });
 			return rect;
@@ -48,11 +51,7 @@ namespace UnityEngine
 
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords) => Record("Texture", position, image?.name);
 
-		public static void BeginGroup(Rect position)
-		{
-			var offset = groups.Count > 0 ? groups.Peek() : new Vector2(0, 0);
-			groups.Push(new Vector2(offset.x + position.x, offset.y + position.y));
-		}
+		public static void BeginGroup(Rect position) => groups.Push(new Vector2(Offset.x + position.x, Offset.y + position.y));
 
 		public static void EndGroup() => groups.Pop();
 	}

@@ -137,9 +137,7 @@ namespace UnityEngine
 
 	public sealed class Animator : Behaviour
 	{
-		private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
-		public void SetBool(string name, bool value) => bools[name] = value;
+		public void SetBool(string name, bool value) { }
 	}
 
 	public sealed class ParticleSystem : Component
