@@ -293,16 +293,12 @@ public class Menu : MonoBehaviour
 		
 		// These styles are taken from the skin, so any style name missing from messageSkin would
 		// come back from GetStyle in place of the intended one.
-		headerLeft = new GUIStyle();
 		headerLeft = messageSkin.GetStyle("headerLeft");
 		
-		headerCenter = new GUIStyle();
 		headerCenter = messageSkin.GetStyle("headerCenter");
 		
-		centerStyle = new GUIStyle();
 		centerStyle = messageSkin.GetStyle("aligncenter");
 		
-		glitchStyle = new GUIStyle();
 		glitchStyle = messageSkin.GetStyle("glitch");
 
 		scoreAction.Add ("smote ");

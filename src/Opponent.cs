@@ -1390,20 +1390,13 @@ public class Opponent : MonoBehaviour
 
 		startTime = Time.time;
 		
-		// The new GUIStyle is replaced straight away by the skin's style, so messageSkin must be
-		// assigned before Start runs.
-		centerstyle = new GUIStyle(  );
+		// The styles are taken from the skin, so messageSkin must be assigned before Start runs.
 		centerstyle = messageSkin.GetStyle("aligncenter");
-		redstyle = new GUIStyle(  );
 		redstyle = messageSkin.GetStyle("red");
-		bluestyle = new GUIStyle(  );
 		bluestyle = messageSkin.GetStyle("blue");
-		goldstyle = new GUIStyle(  );
 		goldstyle = messageSkin.GetStyle("gold");		
-		headerLeft = new GUIStyle(  );
 		headerLeft = messageSkin.GetStyle("headerLeft");
 		
-		headerRight = new GUIStyle(  );
 		headerRight = messageSkin.GetStyle("headerRight");
 		
 		// Must run after startMessages is filled, because selectTroll picks message1 from that

@@ -350,22 +350,16 @@ public bool causticLife;
 		// The animation timer starts on the typing loop.
 		animTime = typingTime;
 		
-		centerstyle = new GUIStyle();
 		centerstyle = messageSkin.GetStyle("aligncenter");
 		
-		redstyle = new GUIStyle();
 		redstyle = messageSkin.GetStyle("red");
 		
-		bluestyle = new GUIStyle();
 		bluestyle = messageSkin.GetStyle("blue");
 		
-		goldstyle = new GUIStyle();
 		goldstyle = messageSkin.GetStyle("gold");
 		
-		descstyle = new GUIStyle();
 		descstyle = messageSkin.GetStyle("description");
 		
-		headerLeft = new GUIStyle();
 		headerLeft = messageSkin.GetStyle("headerLeft");
 
 		switch (playerType) {
