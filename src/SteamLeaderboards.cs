@@ -236,12 +236,11 @@ public class SteamLeaderboards : MonoBehaviour {		// For updating the Steam lead
 	{
 		m_bDownloading = false;
 		m_bIOFailure = bIOFailure;
-		const int entriesrequested = k_nMaxLeaderboardEntries;
 		
 		if (!bIOFailure)
 		{
 			// Never copies more than k_nMaxLeaderboardEntries, even if Steam returns more.
-			int count = Mathf.Min(pLeaderboardScoresDownloaded.m_cEntryCount, entriesrequested);
+			int count = Mathf.Min(pLeaderboardScoresDownloaded.m_cEntryCount, k_nMaxLeaderboardEntries);
 			LeaderboardEntry_t[] array = new LeaderboardEntry_t[count];
 			for (int i = 0; i < count; i++)
 			{

@@ -672,9 +672,9 @@ public class Turn : MonoBehaviour {
 					audioSource.volume = musicVolume*0.5f;
 					AudioSource.PlayClipAtPoint(victory, Vector3.zero, musicVolume);
 					playVictory = true;
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Sanity:" + defeated.ToString("00"), (float) player.sanity);
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Reputation:" + defeated.ToString("00"), (float) player.reputation);
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Turns:" + defeated.ToString("00"), (float) turnNumber);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Sanity:" + defeated.ToString("00"), player.sanity);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Reputation:" + defeated.ToString("00"), player.reputation);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Turns:" + defeated.ToString("00"), turnNumber);
 				}
 				// The victory sting plays for 4 s before the troll slides down off screen at one
 				// screen height per second.
@@ -715,9 +715,9 @@ public class Turn : MonoBehaviour {
 					audioSource.volume = musicVolume*0.5f;
 					AudioSource.PlayClipAtPoint(victory, Vector3.zero, musicVolume);
 					playVictory = true;
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Sanity:" + defeated.ToString("00"), (float) player.sanity);
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Reputation:" + defeated.ToString("00"), (float) player.reputation);
-					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Turns:" + defeated.ToString("00"), (float) turnNumber);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Sanity:" + defeated.ToString("00"), player.sanity);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Reputation:" + defeated.ToString("00"), player.reputation);
+					GA.API.Design.NewEvent("Rounds:" + playerType.ToString() + ":Turns:" + defeated.ToString("00"), turnNumber);
 				}
 				// The epiphany exit starts after 1.5 s and moves the troll upward, the opposite
 				// way to the defeat exit.
