@@ -3,7 +3,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on, part by part.</summary>
+/// <summary>The rules that the game rests on, part by part.</summary>
 public class MenuRuleTests : GameTest
 {
 	private void QuitBattleWith(int defeated)

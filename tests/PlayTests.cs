@@ -3,8 +3,8 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each job of the game, played as its users play it.</summary>
-public class JobTests : GameTest
+/// <summary>One test for each thing the game offers, played as its users play it.</summary>
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void StartShowsTheMainMenuWithTheControlsHintAndPlaysItsMusic()
